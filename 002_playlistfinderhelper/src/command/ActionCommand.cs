@@ -89,5 +89,17 @@ namespace playlistfinder.helper.command
             : base(execute, canExecute)
         {
         }
+
+        // For delegates that need no parameter; a null one stays null, so the base checks hold.
+        public ActionCommand(Action execute)
+            : this(execute, null)
+        {
+        }
+
+        public ActionCommand(Action execute, Func<bool> canExecute)
+            : base(execute == null ? null : new Action<object>(_ => execute()),
+                   canExecute == null ? null : new Predicate<object>(_ => canExecute()))
+        {
+        }
     }
 }
