@@ -35,6 +35,15 @@ namespace playlistfinder.tests
         }
 
         [Fact]
+        public void LineNamingAHostIsPassedOverForTheFirstWithAnIp()
+        {
+            var ergebnis = parser.ParsePlaylist(new[] { "http://radio.example.org/live", "http://10.1.2.3:8080/udp/a" });
+
+            Assert.Equal("10.1.2.3", ergebnis.Ip);
+            Assert.Equal("http://$ip$:$port$/udp/a", ergebnis.MaskedLine);
+        }
+
+        [Fact]
         public void PlaylistWithoutHttpOrRtmpLineThrows()
         {
             Assert.Throws<InvalidOperationException>(() => parser.ParsePlaylist(new[] { "#EXTM3U", "udp://10.1.2.3:1234" }));

@@ -1,6 +1,7 @@
 /*
- * Finds the first http or rtmp line of a playlist and pulls the IP and port after its "://". Every
- * occurrence is then swapped for placeholders, first as "ip:port" and then as the bare IP. The
+ * Finds the first http or rtmp line of a playlist with an IP after its "://" and pulls that IP and
+ * port. Every occurrence not run on by further digits is then swapped for placeholders, first as
+ * "ip:port" and then as the bare IP. The
  * result is wrapped in ParseErgebnis. The placeholder getters return the same strings used for
  * masking.
  */
@@ -47,9 +48,9 @@ namespace playlistfinder.playlistparser
         /// <returns>Eine IParseResult Instanz</returns>
         public IParseResult ParsePlaylist(IEnumerable<String> zeilen)
         {            
-            // First throws InvalidOperationException when no trimmed line starts with http or
-            // rtmp.
-            String proxyZeile     = zeilen.First(x => x.Trim().StartsWith("http") || x.Trim().StartsWith("rtmp"));
+            // Lines naming a host rather than an IP are passed over. First throws
+            // InvalidOperationException when no trimmed line starts with http or rtmp and has an IP.
+            String proxyZeile     = zeilen.First(x => (x.Trim().StartsWith("http") || x.Trim().StartsWith("rtmp")) && proxyIpRegex.IsMatch(x));
             String proxyIp        = ipRegex.Match(proxyIpRegex.Match(proxyZeile).Value).Value;
             Regex proxyStrenge    = new Regex(String.Format("{0}:{1}", proxyIp, portRegex));
             Int32? proxyPort      = null;
@@ -70,16 +71,19 @@ namespace playlistfinder.playlistparser
             {
                 String ipPort     = String.Format("{0}:{1}", proxyIp, proxyPort.Value);
                 String maskeIpPort = String.Format("{0}:{1}", ipMaske, portMaske);
+                Regex ipPortStrenge = new Regex(String.Format(@"(?<!\d){0}(?!\d)", Regex.Escape(ipPort)));
 
                 // "ip:port" is replaced before the bare IP, because replacing the IP first would
                 // leave the port digits unmasked.
-                maskeZeilen    = maskeZeilen.Replace(ipPort, maskeIpPort);
-                maskeProxyZeile = maskeProxyZeile.Replace(ipPort, maskeIpPort);
+                maskeZeilen    = ipPortStrenge.Replace(maskeZeilen, m => maskeIpPort);
+                maskeProxyZeile = ipPortStrenge.Replace(maskeProxyZeile, m => maskeIpPort);
             }
 
-            // Also masks the IP where it appears without this port.
-            maskeZeilen    = maskeZeilen.Replace(proxyIp, ipMaske);
-            maskeProxyZeile = maskeProxyZeile.Replace(proxyIp, ipMaske);
+            // Also masks the IP where it appears without this port, but not inside another number
+            // such as 10.1.2.34 for 10.1.2.3.
+            Regex ipStrenge = new Regex(String.Format(@"(?<!\d){0}(?!\d)", Regex.Escape(proxyIp)));
+            maskeZeilen    = ipStrenge.Replace(maskeZeilen, m => ipMaske);
+            maskeProxyZeile = ipStrenge.Replace(maskeProxyZeile, m => ipMaske);
 
             return new ParseErgebnis(proxyIp, proxyPort ?? 80, maskeZeilen, maskeProxyZeile);
         }

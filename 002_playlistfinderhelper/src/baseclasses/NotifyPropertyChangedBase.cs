@@ -84,10 +84,11 @@ namespace playlistfinder.helper.baseclasses
         {
             string changedPropertyName = playlistfinder.helper.extensions.PropertyName.For<TChangedObjekt, TChangedProperty>(changedProperty);
 
-            // Fires only for the one watched name; other notices from changedObjekt are ignored.
+            // Fires for the one watched name and for a notice with no name, which means all
+            // properties changed; other notices from changedObjekt are ignored.
             PropertyChangedEventHandler handler = (s, e) =>
                 {
-                    if (e.PropertyName.Equals(changedPropertyName))
+                    if (String.IsNullOrEmpty(e.PropertyName) || e.PropertyName.Equals(changedPropertyName))
                     {
                         InvokePropertyChanged(propertyToNotify);
                     }

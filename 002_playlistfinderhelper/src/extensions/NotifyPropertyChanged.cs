@@ -1,7 +1,7 @@
 /*
  * Attaches a handler to an object's PropertyChanged that runs an action whenever a notice names
- * the property picked by the lambda. The name is worked out once, when the handler is attached,
- * and the handler stays attached.
+ * the property picked by the lambda, or names none, which means all properties changed. The name
+ * is worked out once, when the handler is attached, and the handler stays attached.
  */
 using System;
 using System.ComponentModel;
@@ -19,7 +19,7 @@ namespace playlistfinder.helper.extensions
             obj.PropertyChanged +=
                 delegate(object s, PropertyChangedEventArgs e)
                 {
-                    if (e.PropertyName.Equals(modelPropertyName))
+                    if (String.IsNullOrEmpty(e.PropertyName) || e.PropertyName.Equals(modelPropertyName))
                     {
                         executeAction();
                     }

@@ -22,7 +22,7 @@ namespace playlistfinder.helper.observablelist
         internal IList<T> wrappedItems;
         /// <summary>
         /// Used only while raising notices, so two threads that change the list don't deliver their
-        /// notices at the same time.
+        /// notices at the same time; it is not held while waiting on another thread's dispatcher.
         /// </summary>
         private readonly object lockPad = new object();
 
@@ -200,14 +200,23 @@ namespace playlistfinder.helper.observablelist
                         // Example: a handler on a WPF control created on the UI thread, raised
                         // from a worker thread, fails CheckAccess and goes through
                         // Dispatcher.Invoke at DataBind priority, which blocks the worker until
-                        // the handler returns.
+                        // the handler returns. The lock is let go meanwhile, since the UI thread
+                        // may itself be waiting on it to raise its own notice.
                         if (dispatcherObject != null && !dispatcherObject.CheckAccess())
                         {
-                            dispatcherObject.Dispatcher.Invoke(
-                                System.Windows.Threading.DispatcherPriority.DataBind,
-                                handler,
-                                this,
-                                new object[] { e });
+                            System.Threading.Monitor.Exit(this.lockPad);
+                            try
+                            {
+                                dispatcherObject.Dispatcher.Invoke(
+                                    System.Windows.Threading.DispatcherPriority.DataBind,
+                                    handler,
+                                    this,
+                                    new object[] { e });
+                            }
+                            finally
+                            {
+                                System.Threading.Monitor.Enter(this.lockPad);
+                            }
                         }
                         else
                         {
