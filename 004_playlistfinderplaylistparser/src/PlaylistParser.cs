@@ -1,9 +1,8 @@
 /*
  * Finds the first http or rtmp line of a playlist with an IP after its "://" and pulls that IP and
  * port. Every occurrence not run on by further digits is then swapped for placeholders, first as
- * "ip:port" and then as the bare IP. The
- * result is wrapped in ParseErgebnis. The placeholder getters return the same strings used for
- * masking.
+ * "ip:port" and then as the bare IP. The result is wrapped in ParseErgebnis. The placeholder
+ * getters return the same strings used for masking.
  */
 using System;
 using System.Collections.Generic;
