@@ -18,9 +18,7 @@ namespace playlistfinder.customaction
 
             // The description drops the folder and extension, so a path ending in sync.bat yields
             // sync; with no scripts the list is empty.
-            var result = batchFiles.Select(x => new playlistfinder.customaction.model.CustomAction(Path.GetFileNameWithoutExtension(x), x)).ToList();
-
-            return result;
+            return batchFiles.Select(x => new CustomAction(Path.GetFileNameWithoutExtension(x), x)).ToList();
         }
     }
 }

@@ -64,7 +64,7 @@ namespace playlistfinder.model
             }
             else
             {
-                position[index0] = ++position[index0];
+                position[index0]++;
                 // Refreshes the key after any increment, which also covers octets zeroed earlier
                 // by the carry.
                 positionAsString = AsString();
