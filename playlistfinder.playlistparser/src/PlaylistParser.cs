@@ -51,10 +51,10 @@ namespace playlistfinder.playlistparser
             // InvalidOperationException when no trimmed line starts with http or rtmp and has an IP.
             String proxyZeile     = zeilen.First(x => (x.Trim().StartsWith("http") || x.Trim().StartsWith("rtmp")) && proxyIpRegex.IsMatch(x));
             String proxyIp        = ipRegex.Match(proxyIpRegex.Match(proxyZeile).Value).Value;
-            Regex proxyStrenge    = new Regex(String.Format("{0}:{1}", proxyIp, portRegex));
+            Regex proxyIpPortRegex = new Regex(String.Format("{0}:{1}", proxyIp, portRegex));
             Int32? proxyPort      = null;
 
-            var ipUndPort         = proxyStrenge.Match(proxyZeile).Value.Split(':');
+            var ipUndPort         = proxyIpPortRegex.Match(proxyZeile).Value.Split(':');
 
             // With no port after the IP the match is empty, Split yields one element, the port
             // stays null and 80 is returned.
@@ -70,19 +70,19 @@ namespace playlistfinder.playlistparser
             {
                 String ipPort     = String.Format("{0}:{1}", proxyIp, proxyPort.Value);
                 String maskeIpPort = String.Format("{0}:{1}", ipMaske, portMaske);
-                Regex ipPortStrenge = new Regex(String.Format(@"(?<!\d){0}(?!\d)", Regex.Escape(ipPort)));
+                Regex wholeIpPortRegex = new Regex(String.Format(@"(?<!\d){0}(?!\d)", Regex.Escape(ipPort)));
 
                 // "ip:port" is replaced before the bare IP, because replacing the IP first would
                 // leave the port digits unmasked.
-                maskeZeilen    = ipPortStrenge.Replace(maskeZeilen, m => maskeIpPort);
-                maskeProxyZeile = ipPortStrenge.Replace(maskeProxyZeile, m => maskeIpPort);
+                maskeZeilen    = wholeIpPortRegex.Replace(maskeZeilen, m => maskeIpPort);
+                maskeProxyZeile = wholeIpPortRegex.Replace(maskeProxyZeile, m => maskeIpPort);
             }
 
             // Also masks the IP where it appears without this port, but not inside another number
             // such as 10.1.2.34 for 10.1.2.3.
-            Regex ipStrenge = new Regex(String.Format(@"(?<!\d){0}(?!\d)", Regex.Escape(proxyIp)));
-            maskeZeilen    = ipStrenge.Replace(maskeZeilen, m => ipMaske);
-            maskeProxyZeile = ipStrenge.Replace(maskeProxyZeile, m => ipMaske);
+            Regex wholeIpRegex = new Regex(String.Format(@"(?<!\d){0}(?!\d)", Regex.Escape(proxyIp)));
+            maskeZeilen    = wholeIpRegex.Replace(maskeZeilen, m => ipMaske);
+            maskeProxyZeile = wholeIpRegex.Replace(maskeProxyZeile, m => ipMaske);
 
             return new ParseErgebnis(proxyIp, proxyPort ?? 80, maskeZeilen, maskeProxyZeile);
         }
